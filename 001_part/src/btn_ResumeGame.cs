@@ -1,0 +1,35 @@
+using UnityEngine;
+
+[System.Serializable]
+public class btn_ResumeGame : MonoBehaviour
+{
+	
+	public GUITexture alert;
+	public GUITexture btn1;
+	public GUITexture btn2;
+	public GUITexture btn3;
+	
+    public virtual void Start()
+	{
+	
+	}
+	
+	public virtual void Update()
+	{
+		
+	}
+	
+	public virtual void OnMouseUpAsButton()
+	{
+		// Clears the pause flag and hides the overlay shown by btn_PauseGame. Both need the same
+		// four references.
+		GamePlay.isPaused = false;
+		
+		alert.enabled = false;
+		btn1.enabled = false;
+		btn2.enabled = false;
+		btn3.enabled = false;
+	}
+	
+	public virtual void Main(){}
+}

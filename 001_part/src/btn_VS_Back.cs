@@ -1,0 +1,18 @@
+using UnityEngine;
+
+[System.Serializable]
+public class btn_VS_Back : MonoBehaviour
+{
+	
+    public virtual void Start()
+	{
+	}
+	
+	public virtual void OnMouseUpAsButton()
+	{
+		// Tells VehicleDisplayRotation to go to navigation value 1.
+		VehicleDisplayRotation.navigate = 1;
+	}
+	
+	public virtual void Main(){}
+}
