@@ -22,7 +22,7 @@ public class InAppHandler : MonoBehaviour {
 		if (JCBridge.inAppResponse != 0) {
 			if (JCBridge.inAppResponse >= 2 && JCBridge.inAppResponse <= 7) {
 				print( "JCBridge.inAppResponse "+JCBridge.inAppResponse);
-				PlayerPrefs.SetInt( "BikeStatus_"+JCBridge.inAppResponse, 1);
+				PlayerPrefs.SetInt( "vehicleStatus"+JCBridge.inAppResponse, 1);
 
 			} else if (JCBridge.inAppResponse == 1) {
 				print ("JCBridge.inAppResponse "+JCBridge.inAppResponse);
