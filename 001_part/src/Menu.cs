@@ -30,9 +30,9 @@ public class Menu : MonoBehaviour
             audio.volume = (float)0;
         }
 
-        // Reads a saved "language" string with "default" as fallback; "default" matches no prefix,
-        // so mylanguage is then left unset and Language falls back to 0.
-        string currentLanguage = PlayerPrefs.GetString("language", "default");
+        // Reads a saved "language" string with "" as fallback; "" matches no prefix, so
+        // mylanguage is then left unset and Language falls back to 0.
+        string currentLanguage = PlayerPrefs.GetString("language", "");
         // option1 is 0 only when never saved, so this block runs once to turn all four options on
         // and pick a language from the prefix.
         if (PlayerPrefs.GetInt("option1") == 0)

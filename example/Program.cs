@@ -1,0 +1,83 @@
+// The start: does the engine's part for the game's scripts. It loads Menu (or the level named),
+// then every level the game asks for, runs frames of 1/60 s and reads commands from standard
+// input until it ends:
+//   click|press|release|hover|leave NAME, drag NAME X Y, key AXIS VALUE, jump, tilt X,
+//   wait N, show, prefs
+// --mobile runs it as a phone would.
+using System;
+using System.Globalization;
+using System.Linq;
+using StandIn;
+using UnityEngine;
+
+public static class Program
+{
+	public static int Main(string[] args)
+	{
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		bool mobile = args.Contains("--mobile");
+		string level = args.FirstOrDefault(a => !a.StartsWith("--")) ?? "Menu";
+		Levels.Start(mobile);
+		if (!Host.LoadLevel(level)) return 1;
+		Host.Frame();
+		Console.WriteLine($"level {Host.Level}");
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0 || words[0].StartsWith("#")) continue;
+			Console.WriteLine("> " + line.Trim());
+			if (!Run(words)) Console.WriteLine("  ? " + line.Trim());
+		}
+		return 0;
+	}
+
+	static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
+
+	static bool Mouse(string name, string message)
+	{
+		bool got = Host.Mouse(name, message);
+		if (!got) Console.WriteLine($"  {name} is not there to take {message}");
+		Host.Frame();
+		return true;
+	}
+
+	static bool Run(string[] w)
+	{
+		string before = Host.Level;
+		bool ok = true;
+		switch (w[0])
+		{
+			case "click" when w.Length == 2: Mouse(w[1], "OnMouseDown"); Mouse(w[1], "OnMouseUpAsButton"); break;
+			case "press" when w.Length == 2: Mouse(w[1], "OnMouseDown"); break;
+			case "release" when w.Length == 2: Mouse(w[1], "OnMouseUpAsButton"); break;
+			case "hover" when w.Length == 2: Mouse(w[1], "OnMouseEnter"); break;
+			case "leave" when w.Length == 2: Mouse(w[1], "OnMouseExit"); break;
+			case "drag" when w.Length == 4: Host.SetMousePosition(Number(w[2]), Number(w[3])); Mouse(w[1], "OnMouseDrag"); break;
+			case "key" when w.Length == 3: Host.SetAxis(w[1], Number(w[2])); Host.Frame(); break;
+			case "jump": Host.ButtonUp("Jump"); Host.Frame(); break;
+			case "tilt" when w.Length == 2: Host.Tilt(Number(w[1])); Host.Frame(); break;
+			case "wait" when w.Length == 2: Host.Frames(int.Parse(w[1])); break;
+			case "show": Show(); break;
+			case "prefs": foreach (var p in Host.Prefs) Console.WriteLine($"  {p.Key} = {p.Value}"); break;
+			default: ok = false; break;
+		}
+		if (Host.Level != before) Console.WriteLine($"level {Host.Level}");
+		return ok;
+	}
+
+	static void Show()
+	{
+		Console.WriteLine($"  level {Host.Level}");
+		foreach (var go in Host.Objects.Where(o => o.activeInHierarchy))
+		{
+			var gui = go.GetComponent<GUITexture>();
+			if (gui != null && gui.enabled)
+				Console.WriteLine($"  texture {go.name}: {gui.texture?.name ?? "-"} {Host.ScreenRect(gui)}");
+			var text = go.GetComponent<GUIText>();
+			if (text != null && text.enabled && text.text.Length > 0)
+				Console.WriteLine($"  text {text.pixelOffset}: {text.text.Replace("\n", " | ")}");
+		}
+	}
+}
