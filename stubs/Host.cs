@@ -32,6 +32,9 @@ namespace StandIn
 			Time.deltaTime = 1 / 60f;
 			SetScreen(480, 320);
 			Level = null;
+			GoogleMobileAds.Api.GoogleMobileAd.Reset();
+			UM_InAppPurchaseManager.Reset();
+			AppsFlyer.Calls.Clear();
 		}
 
 		/// <summary>The builder makes a level's objects and answers false for a level it does not know.</summary>
