@@ -14,14 +14,19 @@ public static class Play
 	/// <summary>The game's static state as a new process has it, and the stand-in reset.</summary>
 	public static void Fresh(bool mobile = false)
 	{
-		foreach (var type in typeof(Menu).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition))
-		{
-			foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-				if (!field.IsLiteral && !field.IsInitOnly) field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-			type.TypeInitializer?.Invoke(null, null);
-		}
+		foreach (var (field, value) in Initial) field.SetValue(null, value);
 		Levels.Start(mobile);
 	}
+
+	/// <summary>Every static field of the game's classes with the value it has before any script runs.</summary>
+	static readonly List<(FieldInfo, object)> Initial = typeof(Menu).Assembly.GetTypes()
+		.Where(t => !t.IsGenericTypeDefinition)
+		.SelectMany(t =>
+		{
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+			return t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly);
+		})
+		.Select(f => (f, f.GetValue(null))).ToList();
 
 	public static void Start(string level, bool mobile = false, params (string key, int value)[] prefs)
 	{
