@@ -19,7 +19,7 @@ namespace GoogleMobileAds.Api
 	{
 		static int nextId = 1;
 		public static readonly Dictionary<int, GoogleMobileAdBanner> Banners = new Dictionary<int, GoogleMobileAdBanner>();
-		public static int InterstitialsShown, RewardedVideosShown;
+		public static int InterstitialsShown;
 
 		public static bool IsInited { get; private set; }
 		public static bool IsInterstitialReady { get; private set; }
@@ -35,7 +35,7 @@ namespace GoogleMobileAds.Api
 		{
 			IsInited = IsInterstitialReady = IsRewardedVideoReady = false;
 			Banners.Clear();
-			InterstitialsShown = RewardedVideosShown = 0;
+			InterstitialsShown = 0;
 			OnInterstitialLoaded = OnInterstitialFailedLoading = OnInterstitialClosed = null;
 			OnRewardedVideoLoaded = OnRewardedVideoAdClosed = null;
 			OnRewarded = null;
@@ -81,7 +81,6 @@ namespace GoogleMobileAds.Api
 		{
 			if (!IsRewardedVideoReady) return;
 			IsRewardedVideoReady = false;
-			RewardedVideosShown++;
 			OnRewarded?.Invoke("reward", 1);
 			OnRewardedVideoAdClosed?.Invoke();
 		}

@@ -35,7 +35,6 @@ namespace UnityEngine
 		internal bool activeSelfValue = true, keep, asset;
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -125,7 +124,7 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Vector3 local;
 		Transform parentValue;
@@ -153,7 +152,6 @@ namespace UnityEngine
 		}
 		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
-		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 		public void Rotate(float x, float y, float z) => rotation = rotation * Quaternion.Euler(x, y, z);
 		public void LookAt(Transform target) => rotation = Quaternion.LookRotation(target.position - position);
 	}
@@ -162,7 +160,6 @@ namespace UnityEngine
 	{
 		public Texture texture;
 		public Rect pixelInset;
-		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 	}
 
 	public class GUIText : Behaviour
@@ -204,7 +201,6 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public bool enabled = true;
 		public Material material = new Material();
 		public Bounds bounds;
 	}
@@ -255,11 +251,10 @@ namespace UnityEngine
 		public AudioClip clip;
 		public AudioRolloffMode rolloffMode;
 		public bool isPlaying { get; private set; }
-		public AudioClip lastOneShot;
 		public void Play() => isPlaying = true;
 		public void Stop() => isPlaying = false;
 		public void Pause() => isPlaying = false;
-		public void PlayOneShot(AudioClip clip) => lastOneShot = clip;
+		public void PlayOneShot(AudioClip clip) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]
@@ -282,7 +277,6 @@ namespace UnityEngine
 		public static int GetInt(string key, int defaultValue) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
 		public static void SetInt(string key, int value) => values[key] = value;
 		public static string GetString(string key, string defaultValue) => values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
-		public static void SetString(string key, string value) => values[key] = value;
 	}
 
 	public static class Application
@@ -343,8 +337,6 @@ namespace UnityEngine
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t); }
-		public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
-		public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
 		public override string ToString() => $"({x:F1}, {y:F1})";
@@ -354,7 +346,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 up => new Vector3(0, 1, 0);
 		public static Vector3 down => new Vector3(0, -1, 0);
