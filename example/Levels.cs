@@ -27,9 +27,8 @@ public static class Levels
 
 	public static bool Build(string level)
 	{
-		int theme = 0;
 		bool known = level == "Menu" || level == "Options" || level == "VehicleSelection" || level == "ThemeSelection" || level == "Shop"
-			|| level.StartsWith("GamePlay_") && int.TryParse(level.Substring(9), out theme);
+			|| level.StartsWith("GamePlay_") && int.TryParse(level.Substring(9), out _);
 		if (!known) return false;
 		guis.Clear();
 		Common();

@@ -85,6 +85,7 @@ namespace UnityEngine
 		public new string name { get => gameObject.name; set => gameObject.name = value; }
 		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 		public bool active { get => gameObject.active; set => gameObject.active = value; }
+		internal Component Copy() => (Component)MemberwiseClone();
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 		public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
@@ -438,7 +439,7 @@ namespace UnityEngine
 		internal static bool building;
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
-		internal static object Send(MonoBehaviour mb, string name)
+		internal static void Send(MonoBehaviour mb, string name)
 		{
 			var key = (mb.GetType(), name);
 			if (!methods.TryGetValue(key, out var m))
@@ -447,9 +448,7 @@ namespace UnityEngine
 					m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
 				methods[key] = m;
 			}
-			object result = m?.Invoke(mb, null);
-			if (result is IEnumerator routine) mb.StartCoroutine(routine);
-			return result;
+			if (m?.Invoke(mb, null) is IEnumerator routine) mb.StartCoroutine(routine);
 		}
 
 		internal static void Awake(MonoBehaviour mb)
@@ -556,7 +555,7 @@ namespace UnityEngine
 			foreach (var (from, to) in pairs)
 				foreach (var c in from.components.Skip(1))
 				{
-					var copy = (Component)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, null);
+					var copy = c.Copy();
 					map[c] = copy;
 					to.components.Add(copy);
 					clones.Add(copy);

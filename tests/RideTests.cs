@@ -15,12 +15,6 @@ public class RideTests
 		("speedPercernt3", 35), ("handlingPercent3", 35), ("breakPercent3", 30),
 		("option1", 1), ("option2", 1), ("option3", 1), ("option4", 1));
 
-	static void StartRideAndSettle()
-	{
-		StartRide();
-		Play.Frames(1);
-	}
-
 	static void Accelerate(float above)
 	{
 		Host.SetAxis("Vertical", 1);
@@ -40,7 +34,8 @@ public class RideTests
 	[Fact]
 	public void SavedBikeRidesInThreeTiersSlowsBrakesAndSteersWithinTheRoad()
 	{
-		StartRideAndSettle();
+		StartRide();
+		Play.Frames(1);
 		var body = Ride.player.body;
 		Assert.Equal("bike_3(Clone)", body.name);
 		var links = body.GetComponent<Links>();
