@@ -268,7 +268,7 @@ public static class Levels
 		Button<btn_VehiclePrev>("btn_VehiclePrev", 10, 150, 40, 40);
 		Localized<btn_VS_Back>("btn_VS_Back", 8, 10, 280, 80, 30);
 		Button<btn_VehicleDisplayShop>("btn_VehicleDisplayShop", 300, 280, 60, 30);
-		Localized<btn_VehiclePlay>("btn_VehiclePlay", 1, 380, 10, 90, 40);
+		Localized<btn_VehiclePlay>("btn_VehiclePlay", 1, 380, 10, 90, 40, features);
 		Obj("Camera", null, 0, 10, -10).AddComponent<SmoothFollowCopy>().target = turntable.transform;
 		Obj("VehicleSelection").AddComponent<VehicleSelection>();
 	}

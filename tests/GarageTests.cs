@@ -32,6 +32,7 @@ public class GarageTests
 		Assert.Equal(75f, Play.Inset("speedMaxLine").x);
 		Assert.Equal(-1000f, Play.Find("featuresGroup").transform.position.y);
 		Assert.NotNull(Host.Find("lock"));
+		Assert.False(Host.Mouse("btn_VehiclePlay", "OnMouseUpAsButton"));
 		Assert.Contains("5000", Play.Texts());
 		for (int i = 0; i < 8; i++) Play.Click("btn_VehicleNext");
 		Assert.Equal(8, VehicleDisplayRotation.targetDisplayedCar);
@@ -69,6 +70,10 @@ public class GarageTests
 		Assert.Null(Host.Find("lock"));
 		Assert.Equal(0f, Play.Find("featuresGroup").transform.position.y);
 		Assert.Contains("1000", Play.Texts());
+		Play.Click("btn_VehiclePlay");
+		Assert.Equal(2, Play.Pref("selectedCar"));
+		Assert.Matches("^GamePlay_[1-4]$", Host.Level);
+		Play.Load("VehicleSelection");
 
 		Play.Click("btn_VehicleNext");
 		Play.Click("btn_VehicleBuyAlert");
