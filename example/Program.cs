@@ -3,7 +3,7 @@
 // input until it ends:
 //   click|press|release|hover|leave NAME, drag NAME X Y, key AXIS VALUE, jump, tilt X,
 //   wait N, show, prefs
-// --mobile runs it as a phone would.
+// --mobile runs it as a phone would; --screen WxH sets the device's screen (480x320 without it).
 using System;
 using System.Globalization;
 using System.Linq;
@@ -17,8 +17,19 @@ public static class Program
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		bool mobile = args.Contains("--mobile");
-		string level = args.FirstOrDefault(a => !a.StartsWith("--")) ?? "Menu";
+		int screen = Array.IndexOf(args, "--screen") + 1;
+		string level = args.Where((a, i) => !a.StartsWith("--") && (screen == 0 || i != screen)).FirstOrDefault() ?? "Menu";
 		Levels.Start(mobile);
+		if (screen > 0)
+		{
+			var size = args.ElementAtOrDefault(screen)?.Split('x');
+			if (size?.Length != 2 || !int.TryParse(size[0], out int width) || !int.TryParse(size[1], out int height))
+			{
+				Console.WriteLine("--screen takes WIDTHxHEIGHT, such as 960x640");
+				return 1;
+			}
+			Host.SetScreen(width, height);
+		}
 		if (!Host.LoadLevel(level)) return 1;
 		Host.Frame();
 		Console.WriteLine($"level {Host.Level}");
