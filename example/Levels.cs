@@ -31,7 +31,7 @@ public static class Levels
 			|| level.StartsWith("GamePlay_") && int.TryParse(level.Substring(9), out _);
 		if (!known) return false;
 		guis.Clear();
-		Common();
+		if (level != "Menu") Common();
 		switch (level)
 		{
 			case "Menu": Menu(); break;
@@ -149,6 +149,7 @@ public static class Levels
 		menu.frameRight = right;
 		menu.closeSound = Clip("closeSound");
 		menu.Ad_Mob_prefab = AdPrefab();
+		Common(); // the scene's script order wakes Menu, which picks a first run's language, before Language
 		Localized<btn_MenuPlay>("btn_MenuPlay", 1, 170, 170, 140, 40);
 		Localized<btn_MenuOptions>("btn_MenuOptions", 2, 170, 120, 140, 40);
 		Localized<btn_MenuHighscore>("btn_MenuHighscore", 3, 170, 70, 140, 40);

@@ -5,6 +5,7 @@
 //   wait N, show, prefs
 // --mobile runs it as a phone would; --screen WxH sets the device's screen (480x320 without it).
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using StandIn;
@@ -20,6 +21,8 @@ public static class Program
 		int screen = Array.IndexOf(args, "--screen") + 1;
 		string level = args.Where((a, i) => !a.StartsWith("--") && (screen == 0 || i != screen)).FirstOrDefault() ?? "Menu";
 		Levels.Start(mobile);
+		// As a phone's own side does, the device's language ("fr-FR" from LANG=fr_FR.UTF-8) is saved for Menu's first run.
+		Host.Prefs.TryAdd("language", Environment.GetEnvironmentVariable("LANG")?.Split('.')[0].Replace('_', '-') ?? CultureInfo.CurrentUICulture.Name);
 		if (screen > 0)
 		{
 			var size = args.ElementAtOrDefault(screen)?.Split('x');

@@ -32,6 +32,19 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void FirstRunTakesTheDevicesLanguageWhenTheGameHasIt()
+	{
+		foreach (var (device, saved, play) in new[] { ("de-DE", 2, "Play_de"), ("pt-BR", 0, "Play_en") })
+		{
+			Play.Fresh();
+			Host.Prefs["language"] = device;
+			Play.Load("Menu");
+			Assert.Equal(saved, Play.Pref("mylanguage"));
+			Assert.Equal(play, Play.Texture("btn_MenuPlay"));
+		}
+	}
+
+	[Fact]
 	public void LanguagePagePicksALanguageAndReloadsTheMenu()
 	{
 		Play.Start("Menu");
