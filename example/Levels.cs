@@ -411,6 +411,15 @@ public static class Levels
 		pause.btn2 = resume.btn2 = Localized<btn_GameMainMenu>("btn_PauseMainMenu", 19, 185, 110, 110, 36).guiTexture;
 		pause.btn3 = resume.btn3 = Localized<btn_StartGame_111>("btn_PauseRestart", 22, 185, 70, 110, 36).guiTexture;
 
+		// A phone's ride buttons: brake and accelerate on the right, left and right steering on the left.
+		if (MobileControls)
+			foreach (var (name, x, vertical, horizontal) in new[] { ("btn_SteerLeft", 10, 0, -0.1f), ("btn_SteerRight", 80, 0, 0.1f), ("btn_Brake", 340, -1, 0), ("btn_Accelerate", 410, 1, 0) })
+			{
+				var control = Button<btn_GameControl>(name, x, 10, 60, 60);
+				control.vertical = vertical;
+				control.horizontal = horizontal;
+			}
+
 		var water = Obj("water", null, 0, -6, 40);
 		water.AddComponent<MeshFilter>().mesh.vertices = Enumerable.Range(0, 16).Select(k => new Vector3(k % 4 * 10, 0, k / 4 * 10)).ToArray();
 		water.AddComponent<SinusCurveModifier>();

@@ -11,9 +11,9 @@ public class RideTests
 	static float Speed => Get<float>("speed");
 
 	/// <summary>The ride as the garage leaves it: bike 3 with paint 2 and tyre 4, options on.</summary>
-	static void StartRide(string level = "GamePlay_1") => Play.Start(level, false, ("selectedCar", 3), ("selectedColour3", 2), ("selectedTyre3", 4),
+	static void StartRide(string level = "GamePlay_1", bool mobile = false, int steering = 1) => Play.Start(level, mobile, ("selectedCar", 3), ("selectedColour3", 2), ("selectedTyre3", 4),
 		("speedPercernt3", 35), ("handlingPercent3", 35), ("breakPercent3", 30),
-		("option1", 1), ("option2", 1), ("option3", 1), ("option4", 1));
+		("option1", steering), ("option2", 1), ("option3", 1), ("option4", 1));
 
 	static void Accelerate(float above)
 	{
@@ -76,6 +76,27 @@ public class RideTests
 		Host.SetAxis("Horizontal", -1);
 		Play.Frames(240);
 		Assert.Equal(-3.75f, body.position.x, 3);
+	}
+
+	[Fact]
+	public void PhoneButtonsAccelerateBrakeAndSteerByTouch()
+	{
+		StartRide("GamePlay_1", true, 2);
+		Play.Press("btn_Accelerate");
+		Play.Frames(120);
+		float s = Speed;
+		Assert.True(s > 0);
+		Play.Release("btn_Accelerate");
+		Assert.True(Speed < s);
+		s = Speed;
+		Play.Press("btn_Brake");
+		Assert.Equal(-s * 45 / 3000, Speed - s, 5);
+		Play.Release("btn_Brake");
+
+		float x = Ride.player.body.position.x;
+		Play.Press("btn_SteerRight");
+		Play.Frames(60);
+		Assert.True(Ride.player.body.position.x > x + 1);
 	}
 
 	[Fact]
