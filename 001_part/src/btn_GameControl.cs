@@ -9,6 +9,16 @@ public class btn_GameControl : MonoBehaviour
 	public float vertical;
 	public float horizontal;
 	
+	public virtual void Update()
+	{
+		// Like the pause button, these leave once the game is over, and let go of the bike.
+		if(GamePlay.gameOver == 1)
+		{
+			OnMouseExit();
+			transform.active = false;
+		}
+	}
+	
 	public virtual void OnMouseDown()
 	{
 		if(vertical != 0) GamePlay.inputVertical = vertical;
