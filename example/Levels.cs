@@ -423,6 +423,9 @@ public static class Levels
 		var water = Obj("water", null, 0, -6, 40);
 		water.AddComponent<MeshFilter>().mesh.vertices = Enumerable.Range(0, 16).Select(k => new Vector3(k % 4 * 10, 0, k / 4 * 10)).ToArray();
 		water.AddComponent<SinusCurveModifier>();
-		Obj("sign", null, 6, 1, 30).AddComponent<zTestingScript>();
+		water.AddComponent<Renderer>();
+		var sign = Obj("sign", null, 6, 1, 30);
+		sign.AddComponent<Renderer>();
+		sign.AddComponent<zTestingScript>();
 	}
 }

@@ -2,12 +2,13 @@
 // then every level the game asks for, runs frames of 1/60 s and reads commands from standard
 // input until it ends:
 //   click|press|release|hover|leave NAME, drag NAME X Y, key AXIS VALUE, jump, tilt X,
-//   wait N, show, prefs
+//   wait N, show (textures, texts, 3D bodies, the camera, sounds, ads), prefs
 // --mobile runs it as a phone would; --screen WxH sets the device's screen (480x320 without it).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using GoogleMobileAds.Api;
 using StandIn;
 using UnityEngine;
 
@@ -92,6 +93,31 @@ public static class Program
 			var text = go.GetComponent<GUIText>();
 			if (text != null && text.enabled && text.text.Length > 0)
 				Console.WriteLine($"  text {text.pixelOffset}: {text.text.Replace("\n", " | ")}");
+			var body = go.renderer;
+			if (body != null || go.name == "Camera")
+			{
+				// The stand-in's children do not turn with their parent, so the turn drawn is theirs and their parents'.
+				var turn = Quaternion.identity;
+				for (var t = go.transform; t != null; t = t.parent) turn = t.rotation * turn;
+				string place = $"{go.transform.position}" + (turn.Equals(Quaternion.identity) ? "" : " turn " + Angles(turn));
+				var mesh = go.GetComponent<MeshFilter>()?.mesh.vertices;
+				var c = body?.material.color ?? default;
+				Console.WriteLine(body == null ? "  camera " + place : $"  body {go.name}: {place} {body.material.mainTexture?.name ?? "-"} colour ({c.r:F2}, {c.g:F2}, {c.b:F2})"
+					+ (mesh?.Length > 0 ? $" waves {mesh.Min(v => v.y):F2} to {mesh.Max(v => v.y):F2}" : ""));
+			}
+			foreach (var sound in Host.Components<AudioSource>(go))
+				Console.WriteLine($"  sound {go.name}: {sound.clip?.name ?? "-"} volume {sound.volume:F2}" + (sound.isPlaying ? " playing" : ""));
 		}
+		foreach (var banner in GoogleMobileAd.Banners.Values) Console.WriteLine($"  ad banner {banner.id}: {banner.anchor} {banner.size}");
+		if (GoogleMobileAd.InterstitialsShown > 0) Console.WriteLine($"  ad interstitials shown: {GoogleMobileAd.InterstitialsShown}");
+	}
+
+	/// <summary>A rotation as the engine's Euler angles in degrees (z, then x, then y).</summary>
+	static Vector3 Angles(Quaternion q)
+	{
+		float Degrees(double radians) => (float)(radians * 180 / Math.PI);
+		return new Vector3(Degrees(Math.Asin(Math.Clamp(2 * (q.w * q.x - q.y * q.z), -1, 1))),
+			Degrees(Math.Atan2(2 * (q.w * q.y + q.x * q.z), 1 - 2 * (q.x * q.x + q.y * q.y))),
+			Degrees(Math.Atan2(2 * (q.w * q.z + q.x * q.y), 1 - 2 * (q.x * q.x + q.z * q.z))));
 	}
 }

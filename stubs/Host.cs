@@ -64,19 +64,27 @@ namespace StandIn
 			return true;
 		}
 
-		/// <summary>One frame: Start, Update, coroutines, LateUpdate, destroys, a pending load.</summary>
+		/// <summary>
+		/// One frame: Start, Update, coroutines, LateUpdate, destroys, a pending load. A level loaded
+		/// here gets its Start at once, so the next frame's input meets it started, as in the engine.
+		/// </summary>
 		public static void Frame(float deltaTime = 1 / 60f)
 		{
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
-			foreach (var mb in Scene.Live().ToArray())
-				if (!mb.started && !mb.IsDead) { Scene.Awake(mb); mb.started = true; Scene.Send(mb, "Start"); }
+			Starts();
 			foreach (var mb in Scene.Live().Where(m => m.started).ToArray()) if (!mb.IsDead) Scene.Send(mb, "Update");
 			Scene.RunCoroutines();
 			foreach (var mb in Scene.Live().Where(m => m.started).ToArray()) if (!mb.IsDead) Scene.Send(mb, "LateUpdate");
 			Scene.FlushDestroys();
 			Input.buttonsUp.Clear();
-			if (Application.pendingLevel != null) LoadLevel(Application.pendingLevel);
+			if (Application.pendingLevel != null && LoadLevel(Application.pendingLevel)) Starts();
+		}
+
+		static void Starts()
+		{
+			foreach (var mb in Scene.Live().ToArray())
+				if (!mb.started && !mb.IsDead) { Scene.Awake(mb); mb.started = true; Scene.Send(mb, "Start"); }
 		}
 
 		public static void Frames(int count)
@@ -86,6 +94,9 @@ namespace StandIn
 
 		/// <summary>The active scene object with that name, or null.</summary>
 		public static GameObject Find(string name) => Scene.objects.FirstOrDefault(go => go.name == name && go.activeInHierarchy);
+
+		/// <summary>An object's components of a type, such as its several sound sources.</summary>
+		public static IEnumerable<T> Components<T>(GameObject go) where T : Component => go.components.OfType<T>().Where(c => !c.destroyed);
 
 		public static IEnumerable<GameObject> Objects => Scene.objects.Where(go => !go.destroyed).ToList();
 
