@@ -94,22 +94,30 @@ public static class Program
 			if (text != null && text.enabled && text.text.Length > 0)
 				Console.WriteLine($"  text {text.pixelOffset}: {text.text.Replace("\n", " | ")}");
 			var body = go.renderer;
-			if (body != null || go.name == "Camera")
+			if (body != null)
 			{
-				// The stand-in's children do not turn with their parent, so the turn drawn is theirs and their parents'.
-				var turn = Quaternion.identity;
-				for (var t = go.transform; t != null; t = t.parent) turn = t.rotation * turn;
-				string place = $"{go.transform.position}" + (turn.Equals(Quaternion.identity) ? "" : " turn " + Angles(turn));
+				var c = body.material.color;
 				var mesh = go.GetComponent<MeshFilter>()?.mesh.vertices;
-				var c = body?.material.color ?? default;
-				Console.WriteLine(body == null ? "  camera " + place : $"  body {go.name}: {place} {body.material.mainTexture?.name ?? "-"} colour ({c.r:F2}, {c.g:F2}, {c.b:F2})"
+				Console.WriteLine($"  body {go.name}: {Place(go.transform)} {body.material.mainTexture?.name ?? "-"} colour ({c.r:F2}, {c.g:F2}, {c.b:F2})"
 					+ (mesh?.Length > 0 ? $" waves {mesh.Min(v => v.y):F2} to {mesh.Max(v => v.y):F2}" : ""));
 			}
+			else if (go.name == "Camera") Console.WriteLine("  camera " + Place(go.transform));
 			foreach (var sound in Host.Components<AudioSource>(go))
 				Console.WriteLine($"  sound {go.name}: {sound.clip?.name ?? "-"} volume {sound.volume:F2}" + (sound.isPlaying ? " playing" : ""));
 		}
 		foreach (var banner in GoogleMobileAd.Banners.Values) Console.WriteLine($"  ad banner {banner.id}: {banner.anchor} {banner.size}");
 		if (GoogleMobileAd.InterstitialsShown > 0) Console.WriteLine($"  ad interstitials shown: {GoogleMobileAd.InterstitialsShown}");
+	}
+
+	/// <summary>
+	/// Where an object stands, and its turn where a script turns it or its parents: the stand-in's
+	/// children do not turn with their parent, so the turn drawn is theirs and their parents'.
+	/// </summary>
+	static string Place(Transform transform)
+	{
+		var turn = Quaternion.identity;
+		for (var t = transform; t != null; t = t.parent) turn = t.rotation * turn;
+		return $"{transform.position}" + (turn.Equals(Quaternion.identity) ? "" : " turn " + Angles(turn));
 	}
 
 	/// <summary>A rotation as the engine's Euler angles in degrees (z, then x, then y).</summary>
