@@ -91,6 +91,8 @@ public class GuiHelperTests
 		Assert.Equal("akbutton", gui.texture.name);
 		button.setScale(new Vector2(2, 0.5f));
 		Assert.Equal(new Rect(100, 290, 200, 20), gui.pixelInset);
+		button.setPosition(new Vector2(300, 100));
+		Assert.Equal(new Rect(200, 90, 200, 20), gui.pixelInset);
 	}
 
 	[Fact]

@@ -193,6 +193,15 @@ public class RideTests
 	}
 
 	[Fact]
+	public void AKColliderHoldsOnlyPointsWithinTheBoxItCollidesWith()
+	{
+		var box = new AKCollider(new Vector3(0, 0, 0), new Vector3(2, 2, 4));
+		Assert.True(box.containsPoint(new Vector3(1, -1, 2)));
+		Assert.False(box.containsPoint(new Vector3(1.5f, 0, 0)));
+		Assert.False(box.containsPoint(new Vector3(0, 0, -3)));
+	}
+
+	[Fact]
 	public void PauseFreezesTheRideAndResumeGoesOn()
 	{
 		StartRide();

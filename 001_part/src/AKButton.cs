@@ -32,12 +32,11 @@ public class AKButton : MonoBehaviour {
 
     public virtual void setPosition(Vector2 pos) {
         Rect inset = self.guiTexture.pixelInset;
-        // Here the half width is divided by the scale, unlike the constructor and setScale, which
-        // multiply by it.
-        inset.x = (-self.guiTexture.texture.width / (2 * scale.x)) + pos.x;
+        // Centres the inset on pos at the current scale, as the constructor and setScale do.
+        inset.x = (-self.guiTexture.texture.width * scale.x / 2) + pos.x;
         self.guiTexture.pixelInset = inset;
         inset = self.guiTexture.pixelInset;
-        inset.y = (-self.guiTexture.texture.height / (2 * scale.y)) + pos.y;
+        inset.y = (-self.guiTexture.texture.height * scale.y / 2) + pos.y;
         self.guiTexture.pixelInset = inset;
         position = pos;
     }

@@ -23,13 +23,12 @@ public struct AKCollider {
 		return ((d.x > box.x || d.y > box.y || d.z > box.z) ? false : true);
 	}
 	public bool containsPoint(Vector3 point) {
-		// Here boundSize is used as the half size, so the box tested is twice as large as the one
-		// in isCollidingWith.
-		return ((point.x < (position.x - boundSize.x) ||
-		point.x > (position.x + boundSize.x) ||
-		point.y < (position.y - boundSize.y) ||
-		point.y > (position.y + boundSize.y) ||
-		point.z < (position.z - boundSize.z) ||
-		point.z > (position.z + boundSize.z)) ? false : true);
+		// boundSize is the full size, as in isCollidingWith, so the box reaches half of it each way.
+		return ((point.x < (position.x - boundSize.x / 2) ||
+		point.x > (position.x + boundSize.x / 2) ||
+		point.y < (position.y - boundSize.y / 2) ||
+		point.y > (position.y + boundSize.y / 2) ||
+		point.z < (position.z - boundSize.z / 2) ||
+		point.z > (position.z + boundSize.z / 2)) ? false : true);
 	}
 }
