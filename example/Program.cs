@@ -117,15 +117,6 @@ public static class Program
 	{
 		var turn = Quaternion.identity;
 		for (var t = transform; t != null; t = t.parent) turn = t.rotation * turn;
-		return $"{transform.position}" + (turn.Equals(Quaternion.identity) ? "" : " turn " + Angles(turn));
-	}
-
-	/// <summary>A rotation as the engine's Euler angles in degrees (z, then x, then y).</summary>
-	static Vector3 Angles(Quaternion q)
-	{
-		float Degrees(double radians) => (float)(radians * 180 / Math.PI);
-		return new Vector3(Degrees(Math.Asin(Math.Clamp(2 * (q.w * q.x - q.y * q.z), -1, 1))),
-			Degrees(Math.Atan2(2 * (q.w * q.y + q.x * q.z), 1 - 2 * (q.x * q.x + q.y * q.y))),
-			Degrees(Math.Atan2(2 * (q.w * q.z + q.x * q.y), 1 - 2 * (q.x * q.x + q.z * q.z))));
+		return $"{transform.position}" + (turn.Equals(Quaternion.identity) ? "" : " turn " + turn.eulerAngles);
 	}
 }

@@ -138,7 +138,7 @@ namespace UnityEngine
 			set => local = parentValue == null ? value : value - parentValue.position;
 		}
 		public Vector3 localPosition { get => local; set => local = value; }
-		public Vector3 eulerAngles { set => rotation = Quaternion.Euler(value.x, value.y, value.z); }
+		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value.x, value.y, value.z); }
 		public Transform parent
 		{
 			get => parentValue;
@@ -371,6 +371,17 @@ namespace UnityEngine
 		}
 		// The engine applies z, then x, then y.
 		public static Quaternion Euler(float x, float y, float z) => Axis(y, 0, 1, 0) * Axis(x, 1, 0, 0) * Axis(z, 0, 0, 1);
+		// In degrees from -180 to 180, where the engine gives 0 to 360: the same turn.
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				float Degrees(double radians) => (float)(radians * 180 / Math.PI);
+				return new Vector3(Degrees(Math.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1))),
+					Degrees(Math.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y))),
+					Degrees(Math.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z))));
+			}
+		}
 
 		public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
 			a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,

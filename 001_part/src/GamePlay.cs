@@ -1075,13 +1075,13 @@ public class GamePlay : MonoBehaviour
 							(opponents[i].body.GetComponent(typeof(Links)) as Links).actualBody.renderer.bounds.size.x/4
 						){
 							opponents[i].body.position = Vector3.Lerp(opponents[i].body.position,new Vector3(opponents[i].body.position.x+0.1f,opponents[i].body.position.y,opponents[i].body.position.z),0.05f);
-							opponents[i].body.rotation = Quaternion.Lerp(opponents[i].body.rotation,Quaternion.Euler(0, opponents[i].body.rotation.y+10,0),Time.deltaTime);
+							opponents[i].body.rotation = Quaternion.Lerp(opponents[i].body.rotation,Quaternion.Euler(0, opponents[i].body.eulerAngles.y+10,0),Time.deltaTime);
 						}
 						if(player.body.position.x > opponents[i].body.position.x+
 							(opponents[i].body.GetComponent(typeof(Links)) as Links).actualBody.renderer.bounds.size.x/4
 						){
 						opponents[i].body.position = Vector3.Lerp(opponents[i].body.position,new Vector3(opponents[i].body.position.x-0.1f,opponents[i].body.position.y,opponents[i].body.position.z),0.05f);
-						opponents[i].body.rotation = Quaternion.Lerp(opponents[i].body.rotation,Quaternion.Euler(0, opponents[i].body.rotation.y-10,0),Time.deltaTime);
+						opponents[i].body.rotation = Quaternion.Lerp(opponents[i].body.rotation,Quaternion.Euler(0, opponents[i].body.eulerAngles.y-10,0),Time.deltaTime);
 						}
 					}
 				}else if(plrBound.isCollidingWith(oppSpeedBound)){

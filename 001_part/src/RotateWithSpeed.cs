@@ -12,7 +12,7 @@ public class RotateWithSpeed : MonoBehaviour {
 
 		if(!GamePlay.isPaused){
 			// Only direct children turn, by currSpeed*50 degrees around z per frame.
-			for(int i=0;i<(transform.childCount);i++)transform.GetChild(i).Rotate(0,(transform.rotation.y),GamePlay.currSpeed*50);
+			for(int i=0;i<(transform.childCount);i++)transform.GetChild(i).Rotate(0,0,GamePlay.currSpeed*50);
 			}
 		}
 }
